@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using IXTALORCommons.Class;
+using MGPCommons.Class;
 using UnityEngine;
 
 namespace SolvaLin

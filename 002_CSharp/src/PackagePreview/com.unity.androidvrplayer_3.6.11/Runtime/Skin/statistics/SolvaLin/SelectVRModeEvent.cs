@@ -1,4 +1,4 @@
-using IXTALORCommons.Class;
+using MGPCommons.Class;
 
 namespace SolvaLin
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using LitJson;
-using IXTALORCommons.Class;
+using MGPCommons.Class;
 using UnityEngine;
 
 namespace SolvaLin
