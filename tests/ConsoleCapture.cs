@@ -5,22 +5,23 @@ using Xunit;
 // Tests that read the console must not run in parallel with each other.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-internal static class ConsoleCapture
+// Takes what is written to the console until disposed.
+internal sealed class ConsoleCapture : IDisposable
 {
-    // Runs the action and returns what it wrote to the console.
-    public static string Run(Action action)
+    private readonly TextWriter previous = Console.Out;
+    private readonly StringWriter output = new StringWriter();
+
+    public ConsoleCapture()
     {
-        var previous = Console.Out;
-        var output = new StringWriter();
         Console.SetOut(output);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(previous);
-        }
-        return output.ToString();
+    }
+
+    public string Output => output.ToString();
+
+    public string[] Lines => Output.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+
+    public void Dispose()
+    {
+        Console.SetOut(previous);
     }
 }

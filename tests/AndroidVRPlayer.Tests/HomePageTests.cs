@@ -6,10 +6,11 @@ public class HomePageTests
     [Fact]
     public void ClickSearch_ReachesLogCustomEventWithKeyword()
     {
-        var output = ConsoleCapture.Run(() => BraraTix.ClickSearch("vr movie", false));
+        using var console = new ConsoleCapture();
+        BraraTix.ClickSearch("vr movie", false);
 
-        Assert.StartsWith("logCustomEvent native_action_vr {", output);
-        Assert.Contains("type=SEARCH_DATA", output);
-        Assert.Contains("""params={\"keyWord\":\"vr movie\",\"isVoice\":\"0\"}""", output);
+        Assert.StartsWith("logCustomEvent native_action_vr {", console.Output);
+        Assert.Contains("type=SEARCH_DATA", console.Output);
+        Assert.Contains("""params={\"keyWord\":\"vr movie\",\"isVoice\":\"0\"}""", console.Output);
     }
 }

@@ -150,6 +150,8 @@ namespace LorroLin
                     m_iCurFileSize = m_pFileStream.Length;
                 }
             }
+
+            m_pFileStream?.Flush();
         }
 
         //关闭日志文件流

@@ -327,6 +327,7 @@ namespace LorroLin
         //日志记录方法
         public void Log(IXTALORLogLevel level, object message)
         {
+            String end = GetLogPrefix();
             //如果日志器禁用，那么就不做相关信息的记录
             if (!m_bLoggerEnabled)
             {
@@ -343,7 +344,6 @@ namespace LorroLin
             
             //打印颜色
             string color = GetLogColor(level);
-            String end = " ";
             //打印内容
             String msgLog = color + end + message + GetLogColorHtmlTag();
             switch(level)
@@ -378,6 +378,7 @@ namespace LorroLin
         //日志记录方法
         public void LogFormat(IXTALORLogLevel level, string format, params object[] args)
         {
+            String end = GetLogPrefix();
             //如果日志器禁用，那么就不做相关信息的记录
             if (!m_bLoggerEnabled)
             {
@@ -393,8 +394,6 @@ namespace LorroLin
             
             //打印颜色
             string color = GetLogColor(level);
-
-            String end = " ";
 
             switch(level)
             {
@@ -582,10 +581,9 @@ namespace LorroLin
         //断定方法，若条件为false，就报错
         public void Assert(bool condition, object message)
         {
-            m_bIsIndirectCall = true;
-
             if (!condition)
             {
+                m_bIsIndirectCall = true;
                 Log(IXTALORLogLevel.Warning, message);
             }
         }
@@ -593,10 +591,9 @@ namespace LorroLin
         //断定方法，若条件为false，就报错
         public void AssertFormat(bool condition, string format, params object[] args)
         {
-            m_bIsIndirectCall = true;
-
             if (!condition)
             {
+                m_bIsIndirectCall = true;
                 LogFormat(IXTALORLogLevel.Warning, format, args);
             }
         }

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LorroLin;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+// The log files. SetLogDirPath takes effect once per process, so the fixture sets the folder and the tests
+// run in the order they are written: the clean-up that SetLogDirPath ran first, ClearLogFiles last.
+[TestCaseOrderer("LogFileTests+DeclarationOrder", "LorroLin.Tests")]
+public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
+{
+    private readonly string folder;
+
+    public LogFileTests(LogFolder logFolder)
+    {
+        folder = logFolder.Path;
+        LanreTo.SetLogHeaderLevel(IXTALORLogHeaderLevel.None);
+        LanreTo.SetLogLevel(IXTALORLogLevel.Info);
+    }
+
+    [Fact]
+    public void SetLogDirPath_DeletesTheOldestFilesPastTheCount()
+    {
+        var left = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n);
+
+        Assert.Equal(Enumerable.Range(2, 10).Select(i => $"old-{i:00}.log"), left);
+    }
+
+    [Fact]
+    public void LogInfo_WritesTheMessageWithItsTimeToTheLogFile()
+    {
+        LanreTo.LogInfo("settings saved");
+
+        var line = LogLines().Single(l => l.EndsWith(" settings saved"));
+        var time = DateTime.Parse(line.Substring(0, line.Length - " settings saved".Length));
+        Assert.InRange(DateTime.Now - time, TimeSpan.Zero, TimeSpan.FromMinutes(1));
+    }
+
+    [Fact]
+    public void SetLogOutBySpace_StartsANewFileWhenTheByteLimitIsPassed()
+    {
+        LanreTo.SetLogOutBySpace(10, 300);
+        string first = new string('a', 200), second = new string('b', 200);
+
+        LanreTo.LogInfo(first);
+        LanreTo.LogInfo(second);
+
+        var newest = LogFiles().Select(File.ReadAllText).Single(text => text.Contains(second));
+        Assert.DoesNotContain(first, newest);
+        Assert.Single(LogFiles(), f => File.ReadAllText(f).Contains(first));
+    }
+
+    [Fact]
+    public void ClearLogFiles_DeletesEveryFileOfTheFolder()
+    {
+        LanreTo.ClearLogFiles();
+
+        Assert.Empty(Directory.GetFiles(folder));
+    }
+
+    private IEnumerable<string> LogFiles()
+    {
+        return Directory.GetFiles(folder, "*.log").Where(f => !Path.GetFileName(f).StartsWith("old-"));
+    }
+
+    private IEnumerable<string> LogLines()
+    {
+        return LogFiles().SelectMany(File.ReadAllLines);
+    }
+
+    // A folder holding twelve files, two more than the logger keeps, old-00.log the oldest; file output goes there.
+    public sealed class LogFolder : IDisposable
+    {
+        public string Path { get; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "LorroLin.Tests-" + Guid.NewGuid());
+
+        public LogFolder()
+        {
+            Directory.CreateDirectory(Path);
+            for (var i = 0; i < 12; i++)
+            {
+                var file = System.IO.Path.Combine(Path, $"old-{i:00}.log");
+                File.WriteAllText(file, "");
+                File.SetCreationTime(file, DateTime.Now.AddMinutes(i - 12));
+            }
+
+            LanreTo.SetLogFileOn(true);
+            LanreTo.SetLogDirPath(Path);
+        }
+
+        public void Dispose()
+        {
+            LanreTo.SetLogFileOn(false);
+            Directory.Delete(Path, true);
+        }
+    }
+
+    public sealed class DeclarationOrder : ITestCaseOrderer
+    {
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases)
+            where TTestCase : ITestCase
+        {
+            return testCases.OrderBy(t => t.TestMethod.Method.ToRuntimeMethod().MetadataToken);
+        }
+    }
+}
