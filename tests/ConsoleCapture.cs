@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 // Tests that read the console must not run in parallel with each other.
@@ -20,8 +21,22 @@ internal sealed class ConsoleCapture : IDisposable
 
     public string[] Lines => Output.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 
+    // The lines that the Statistics stand-in printed, the escaped quotes of JSON values shown as '.
+    public string[] Sent => Lines.Where(l => l.StartsWith("log")).Select(l => l.Replace("\\\"", "'")).ToArray();
+
     public void Dispose()
     {
         Console.SetOut(previous);
+    }
+}
+
+internal static class StatisticsAssert
+{
+    // The line is the call, e.g. "logCustomEvent native_action_vr {", carrying every field given.
+    public static void Sent(string line, string call, params string[] fields)
+    {
+        Assert.StartsWith(call, line);
+        foreach (var field in fields)
+            Assert.Contains(field, line);
     }
 }

@@ -61,7 +61,7 @@ namespace SolvaLin
         {
             VideoDownloadClickEvent.EventParams eventParams = new VideoDownloadClickEvent.EventParams
             {
-                contentID = programId, location = location
+                contentID = programId, location = location, index = index.ToString()
             };
 
             VideoDownloadClickEvent eventData = new VideoDownloadClickEvent {@params = eventParams};
