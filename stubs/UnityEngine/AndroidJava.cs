@@ -48,7 +48,7 @@ namespace UnityEngine
 
         public void CallStatic(string methodName, params object[] args)
         {
-            javaClass.GetMethod(methodName).Invoke(null, args.Select(ToJava).ToArray());
+            CallStatic<object>(methodName, args);
         }
 
         public T CallStatic<T>(string methodName, params object[] args)
