@@ -54,6 +54,19 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
     }
 
     [Fact]
+    public void SetLogOutBySpace_KeepsWritingOneFileOnceTheCountOfFilesIsReached()
+    {
+        // Two files have been made so far: the count is reached.
+        LanreTo.SetLogOutBySpace(2, 1024 * 1024);
+
+        LanreTo.LogInfo("next file opened");
+        LanreTo.LogInfo("next file continued");
+
+        Assert.Single(LogFiles(), f => File.ReadAllText(f) is var text &&
+                                       text.Contains("next file opened") && text.Contains("next file continued"));
+    }
+
+    [Fact]
     public void ClearLogFiles_DeletesEveryFileOfTheFolder()
     {
         LanreTo.ClearLogFiles();

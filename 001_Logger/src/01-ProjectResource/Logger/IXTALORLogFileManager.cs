@@ -248,8 +248,8 @@ namespace LorroLin
             m_pCurCreateTime = now;
             m_iCurFileSize = 0;
 
-            //文件索引增加
-            m_iFileIndex++;
+            //文件索引增加，到达文件数目后从0开始
+            m_iFileIndex = (m_iFileIndex + 1) % m_iAmountSize;
 
             return 0;
         }
