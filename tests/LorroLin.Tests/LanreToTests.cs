@@ -55,6 +55,7 @@ public class LanreToTests
     {
         LanreTo.SetLogHeaderLevel(IXTALORLogHeaderLevel.None);
         LanreTo.SetLogLevel(IXTALORLogLevel.Verbose);
+        LanreTo.SetLogColor(IXTALORLogLevel.Verbose, "#008000");
         LanreTo.SetLogColor(IXTALORLogLevel.Verbose, "#00FF00");
 
         using var console = new ConsoleCapture();

@@ -67,11 +67,14 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
     }
 
     [Fact]
-    public void ClearLogFiles_DeletesEveryFileOfTheFolder()
+    public void ClearLogFiles_DeletesEveryFileOfTheFolder_AndLaterMessagesGoToANewFile()
     {
         LanreTo.ClearLogFiles();
 
         Assert.Empty(Directory.GetFiles(folder));
+
+        LanreTo.LogInfo("after clearing");
+        Assert.Contains(LogLines(), l => l.EndsWith(" after clearing"));
     }
 
     private IEnumerable<string> LogFiles()

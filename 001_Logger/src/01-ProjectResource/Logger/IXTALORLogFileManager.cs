@@ -198,6 +198,9 @@ namespace LorroLin
         //只会清除暴露给开发者的接口访问的文件存放目录的文件
         public void ClearLogFiles()
         {
+            //先关闭当前文件，之后的日志写入新的文件
+            CloseLogFile();
+
             if (null != m_sDirPath)
             {
                 //系统信息打印

@@ -678,7 +678,7 @@ namespace LorroLin
         public void SetLogColor(IXTALORLogLevel level, string color)
         {
             string finalColor = "<color=" + color + ">";
-            m_dLogColors.Add(level, finalColor);
+            m_dLogColors[level] = finalColor;
         }
     }
 }
