@@ -67,6 +67,20 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
     }
 
     [Fact]
+    public void SetLogOutBySpace_AddsToAFileWhoseNameComesAgain()
+    {
+        // One message a file and two files: the third message, in the same second, goes to the first one's name.
+        LanreTo.SetLogOutBySpace(2, 1);
+        System.Threading.Thread.Sleep(1000 - DateTime.Now.Millisecond);
+
+        LanreTo.LogInfo("burst 1");
+        LanreTo.LogInfo("burst 2");
+        LanreTo.LogInfo("burst 3");
+
+        Assert.All(new[] { " burst 1", " burst 2", " burst 3" }, m => Assert.Contains(LogLines(), l => l.EndsWith(m)));
+    }
+
+    [Fact]
     public void ClearLogFiles_DeletesEveryFileOfTheFolder_AndLaterMessagesGoToANewFile()
     {
         LanreTo.ClearLogFiles();

@@ -241,7 +241,7 @@ namespace LorroLin
 
             if (null == m_pFileStream)
             {
-                m_pFileStream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                m_pFileStream = new FileStream(filePath, FileMode.Append, FileAccess.Write);
                 if (null == m_pFileStream)
                 {
                     Debug.LogErrorFormat("Create log file {0} failed!", filePath);
