@@ -327,7 +327,7 @@ namespace LorroLin
         //日志记录方法
         public void Log(IXTALORLogLevel level, object message)
         {
-            String end = GetLogPrefix();
+            String prefix = GetLogPrefix();
             //如果日志器禁用，那么就不做相关信息的记录
             if (!m_bLoggerEnabled)
             {
@@ -345,7 +345,7 @@ namespace LorroLin
             //打印颜色
             string color = GetLogColor(level);
             //打印内容
-            String msgLog = color + end + message + GetLogColorHtmlTag();
+            String msgLog = color + prefix + message + GetLogColorHtmlTag();
             switch(level)
             {
                 case IXTALORLogLevel.Error:
@@ -370,7 +370,7 @@ namespace LorroLin
                 //当前时间
                 string msgTimeStemp = DateTime.Now.ToString();
                 //打印内容
-                string msgFile = msgTimeStemp + end + message + "\n";
+                string msgFile = msgTimeStemp + prefix + message + "\n";
                 m_pFileManager.WriteToLogFile(msgFile);
             }
         }
@@ -378,7 +378,7 @@ namespace LorroLin
         //日志记录方法
         public void LogFormat(IXTALORLogLevel level, string format, params object[] args)
         {
-            String end = GetLogPrefix();
+            String prefix = GetLogPrefix();
             //如果日志器禁用，那么就不做相关信息的记录
             if (!m_bLoggerEnabled)
             {
@@ -398,18 +398,18 @@ namespace LorroLin
             switch(level)
             {
                 case IXTALORLogLevel.Error:
-                    Debug.LogErrorFormat(color + end + format + GetLogColorHtmlTag(), args);
+                    Debug.LogErrorFormat(color + prefix + format + GetLogColorHtmlTag(), args);
                     break;
 
                 case IXTALORLogLevel.Warning:
-                    Debug.LogWarningFormat(color + end + format + GetLogColorHtmlTag(), args);
+                    Debug.LogWarningFormat(color + prefix + format + GetLogColorHtmlTag(), args);
                     break;
 
                 case IXTALORLogLevel.Info:
                 case IXTALORLogLevel.Debug:
                 case IXTALORLogLevel.Verbose:
                 default:
-                    Debug.LogFormat(color + end + format + GetLogColorHtmlTag(), args);
+                    Debug.LogFormat(color + prefix + format + GetLogColorHtmlTag(), args);
                     break;
             }
 
@@ -418,7 +418,7 @@ namespace LorroLin
             {
                 //当前时间
                 string msgTimeStemp = DateTime.Now.ToString();
-                string msgFile = string.Format(msgTimeStemp + end + format + "\n", args);
+                string msgFile = string.Format(msgTimeStemp + prefix + format + "\n", args);
                 m_pFileManager.WriteToLogFile(msgFile);
             }
         }
@@ -485,49 +485,49 @@ namespace LorroLin
 
             string _methodName = method.Name;
 
-            string IxtalorLog = "";
+            string logPrefix = "";
 
             switch(m_eLogHeaderLevel)
             {
                 case IXTALORLogHeaderLevel.None:
-                    IxtalorLog = " ";
+                    logPrefix = " ";
                     break;
 
                 case IXTALORLogHeaderLevel.SpaceName:
-                    IxtalorLog = _spaceName != null ? m_msgPrefix + _spaceName + m_msgTail : " ";
+                    logPrefix = _spaceName != null ? m_msgPrefix + _spaceName + m_msgTail : " ";
                     break;
 
                 case IXTALORLogHeaderLevel.ClassName:
-                    IxtalorLog = _typeName != null ? m_msgPrefix + _typeName + m_msgTail : " ";
+                    logPrefix = _typeName != null ? m_msgPrefix + _typeName + m_msgTail : " ";
                     break;
 
                 case IXTALORLogHeaderLevel.MethodName:
-                    IxtalorLog = _methodName != null ? m_msgPrefix + _methodName + m_msgTail : " ";
+                    logPrefix = _methodName != null ? m_msgPrefix + _methodName + m_msgTail : " ";
                     break;
 
                 case IXTALORLogHeaderLevel.ClassAndMethodName:
                     if (_typeName != null)
                     {
-                        IxtalorLog = m_msgPrefix + _typeName;
+                        logPrefix = m_msgPrefix + _typeName;
 
                         if (_methodName != null)
                         {
-                            IxtalorLog += "_" + _methodName + m_msgTail;
+                            logPrefix += "_" + _methodName + m_msgTail;
                         }
                         else
                         {
-                            IxtalorLog += m_msgTail;
+                            logPrefix += m_msgTail;
                         }
                     }
                     else
                     {
                         if (_methodName != null)
                         {
-                            IxtalorLog = m_msgPrefix + _methodName + m_msgTail;
+                            logPrefix = m_msgPrefix + _methodName + m_msgTail;
                         }
                         else
                         {
-                            IxtalorLog = " ";
+                            logPrefix = " ";
                         }
                     }
                     break;
@@ -535,38 +535,38 @@ namespace LorroLin
                 case IXTALORLogHeaderLevel.All:
                     if (_spaceName != null)
                     {
-                        IxtalorLog = m_msgPrefix + _spaceName;
+                        logPrefix = m_msgPrefix + _spaceName;
 
                         if (_typeName != null)
                         {
-                            IxtalorLog += "_" + _typeName;
+                            logPrefix += "_" + _typeName;
                         }
 
                         if (_methodName != null)
                         {
-                            IxtalorLog += "_" + _methodName;
+                            logPrefix += "_" + _methodName;
                         }
 
-                        IxtalorLog += m_msgTail;
+                        logPrefix += m_msgTail;
                     }
                     else
                     {
                         if (_typeName != null)
                         {
-                            IxtalorLog += m_msgPrefix + _typeName;
+                            logPrefix += m_msgPrefix + _typeName;
                         }
 
                         if (_methodName != null)
                         {
-                            IxtalorLog += "_" + _methodName;
+                            logPrefix += "_" + _methodName;
                         }
 
-                        IxtalorLog += m_msgTail;
+                        logPrefix += m_msgTail;
                     }
                     break;
 
                 default:
-                    IxtalorLog = " ";
+                    logPrefix = " ";
                     break;
             }
 
@@ -575,7 +575,7 @@ namespace LorroLin
                 m_bIsIndirectCall = false;
             }
 
-            return IxtalorLog;
+            return logPrefix;
         }
 
         //断定方法，若条件为false，就报错
