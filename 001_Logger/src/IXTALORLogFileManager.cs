@@ -230,14 +230,12 @@ namespace LorroLin
         //创建新的日志文件，文件中数据为0
         protected int NewFile()
         {
-            int iRet = 0;
-
             DateTime now = DateTime.Now;
             string fileSubName = now.ToString("yyyy-MM-dd-hh-mm-ss");
 
-            iRet = m_iFileIndex % m_iAmountSize;
+            int iFileIndex = m_iFileIndex % m_iAmountSize;
 
-            string filePath = m_sDirPath + fileSubName + "_" + iRet + ".log";
+            string filePath = m_sDirPath + fileSubName + "_" + iFileIndex + ".log";
 
             if (null == m_pFileStream)
             {
@@ -260,11 +258,7 @@ namespace LorroLin
         //获得当前时间和创建时间的小时数相差多少个小时
         private int GetSubHours(DateTime createTime)
         {
-            DateTime now = DateTime.Now;
-            TimeSpan now_time = new TimeSpan(now.Ticks);
-            TimeSpan create_time = new TimeSpan(createTime.Ticks);
-            TimeSpan new_time = now_time.Subtract(create_time).Duration();
-            return (int)new_time.TotalHours;
+            return (int)(DateTime.Now - createTime).Duration().TotalHours;
         }
 
         //LRU 执行函数
@@ -292,8 +286,7 @@ namespace LorroLin
                                 SortByFileCreationTime(ref fileInfos);
 
                                 int index = 0;
-                                int iFilesInDir = filesInDir;
-                                while (iFilesInDir > m_iAmountSize)
+                                while (filesInDir > m_iAmountSize)
                                 {
                                     string path = fileInfos[index++].FullName;
 
@@ -302,7 +295,7 @@ namespace LorroLin
                                         File.Delete(path);
 
                                         //FIFO规则
-                                        iFilesInDir--;
+                                        filesInDir--;
                                     }
                                 }
                             }
