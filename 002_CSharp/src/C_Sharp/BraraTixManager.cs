@@ -9,13 +9,13 @@ namespace SolvaLin
         public void SendEvent(AbstractStatisticEvent @event)
         {
             var eventType = @event.GetType().Name;
-            var specialEventNames = new[]
+            var qualityEventNames = new[]
             {
                 "VideoDetailPageLoadTimeEvent", "GetPlayUrlEvent", "HomePageLoadTimeEvent",
                 "PictureDownloadTimeEvent", "AccountLoginEvent", "VideoDownloadFinishedEvent",
                 "VideoDownloadFailedEvent"
             };
-            var isQualityEvent = specialEventNames.Contains(eventType);
+            var isQualityEvent = qualityEventNames.Contains(eventType);
             if (isQualityEvent)
                 Singleton<StatisticAdapter>.Instance.LogQualityEvent(@event);
             else

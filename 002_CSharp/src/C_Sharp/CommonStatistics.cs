@@ -111,7 +111,7 @@ namespace SolvaLin
         {
             if (!string.IsNullOrEmpty(userID))
             {
-                StatisticLoginEvent loadLoginEvent = new StatisticLoginEvent
+                StatisticLoginEvent loginEvent = new StatisticLoginEvent
                 {
                     userId = userID,
                     accountName = accountName,
@@ -119,7 +119,7 @@ namespace SolvaLin
                         "1" : "0",
                 };
 
-                Singleton<BraraTixManager>.Instance.SendLoginEvent(false, loadLoginEvent);
+                Singleton<BraraTixManager>.Instance.SendLoginEvent(false, loginEvent);
             }
         }
 

@@ -44,8 +44,8 @@ namespace SolvaLin
             {
                 if (currentActivity == null)
                 {
-                    var jy = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                    currentActivity = jy.GetStatic<AndroidJavaObject>("currentActivity");
+                    var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                    currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
                 }
 
                 return currentActivity;
@@ -73,8 +73,8 @@ namespace SolvaLin
             {
                 if (lormeRoApplicationObj == null)
                 {
-                    var jy = new AndroidJavaClass("com.mgpvr.migulogin.LormeRoApplication");
-                    lormeRoApplicationObj = jy.GetStatic<AndroidJavaObject>("lormeRoApplication");
+                    var applicationClass = new AndroidJavaClass("com.mgpvr.migulogin.LormeRoApplication");
+                    lormeRoApplicationObj = applicationClass.GetStatic<AndroidJavaObject>("lormeRoApplication");
                 }
 
                 return lormeRoApplicationObj;
