@@ -295,10 +295,10 @@ namespace LorroLin
         {
             string strLog = productName + "_" + appInfo;
 
-            foreach(string setting in extraInfos)
+            foreach(string extraInfo in extraInfos)
             {
                 strLog += "_";
-                strLog += setting;
+                strLog += extraInfo;
             }
 
             m_bIsIndirectCall = true;
@@ -430,8 +430,7 @@ namespace LorroLin
 
             if (m_dLogColors.ContainsKey(level))
             {
-                color = m_dLogColors[level];
-                return color;
+                return m_dLogColors[level];
             }
 
             switch(level)
