@@ -18,8 +18,7 @@ namespace SolvaLin
 
         internal string EventInfo()
         {
-            var data = JsonMapper.ToJson(this);
-            return data;
+            return JsonMapper.ToJson(this);
         }
 
 
