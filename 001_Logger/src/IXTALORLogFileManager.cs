@@ -192,6 +192,12 @@ namespace LorroLin
                     m_pLruTimer = new Timer(new TimerCallback(ExcuteLru), null, 0, m_iLruPeriod);
                 }
             }
+            //关闭时停止并释放定时器
+            else if (null != m_pLruTimer)
+            {
+                m_pLruTimer.Dispose();
+                m_pLruTimer = null;
+            }
         }
 
         //清除日志文件方法
@@ -231,7 +237,7 @@ namespace LorroLin
         protected int NewFile()
         {
             DateTime now = DateTime.Now;
-            string fileSubName = now.ToString("yyyy-MM-dd-hh-mm-ss");
+            string fileSubName = now.ToString("yyyy-MM-dd-HH-mm-ss");
 
             int iFileIndex = m_iFileIndex % m_iAmountSize;
 
@@ -321,7 +327,8 @@ namespace LorroLin
                                 //判断是否超出设定有效小时数;m_iOutTime为有效小时数期限，可自定义
                                 if (GetSubHours(fileCreationTime) > m_iOutTime)
                                 {
-                                    if (null != path)
+                                    //正在写入的文件不删除
+                                    if (null != path && path != m_pFileStream?.Name)
                                     {
                                         File.Delete(path);
                                     }

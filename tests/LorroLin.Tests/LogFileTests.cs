@@ -37,6 +37,9 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
         var line = LogLines().Single(l => l.EndsWith(" settings saved"));
         var time = DateTime.Parse(line.Substring(0, line.Length - " settings saved".Length));
         Assert.InRange(DateTime.Now - time, TimeSpan.Zero, TimeSpan.FromMinutes(1));
+        // The file's name holds the hour of the day, 0 to 23, so files twelve hours apart don't share a name.
+        var file = LogFiles().Single(f => File.ReadAllText(f).Contains(" settings saved"));
+        Assert.StartsWith(time.ToString("yyyy-MM-dd-HH-"), Path.GetFileName(file));
     }
 
     [Fact]
@@ -81,6 +84,32 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
     }
 
     [Fact]
+    public void SetLruFlag_DeletesFilesPastTheHourLimit_ButNotTheOpenOne()
+    {
+        LanreTo.SetLogOutByTime(1);
+        LanreTo.LogInfo("kept open");
+        var open = LogFiles().Single(f => File.ReadAllText(f).Contains(" kept open"));
+        File.SetCreationTime(open, DateTime.Now.AddHours(-3));
+
+        LanreTo.SetLruFlag(true);
+
+        AssertDeletedByTheCleanUp(StaleFile());
+        Assert.True(File.Exists(open));
+    }
+
+    [Fact]
+    public void SetLruFlag_TurnedOffAndOnAgain_StartsTheCleanUpAgain()
+    {
+        var stale = StaleFile();
+
+        LanreTo.SetLruFlag(false);
+        LanreTo.SetLruFlag(true);
+
+        AssertDeletedByTheCleanUp(stale);
+        LanreTo.SetLruFlag(false);
+    }
+
+    [Fact]
     public void ClearLogFiles_DeletesEveryFileOfTheFolder_AndLaterMessagesGoToANewFile()
     {
         LanreTo.ClearLogFiles();
@@ -89,6 +118,24 @@ public class LogFileTests : IClassFixture<LogFileTests.LogFolder>
 
         LanreTo.LogInfo("after clearing");
         Assert.Contains(LogLines(), l => l.EndsWith(" after clearing"));
+    }
+
+    // A file made three hours ago, past the hour limit.
+    private string StaleFile()
+    {
+        var file = Path.Combine(folder, "old-stale.log");
+        File.WriteAllText(file, "");
+        File.SetCreationTime(file, DateTime.Now.AddHours(-3));
+        return file;
+    }
+
+    // The clean-up runs on a timer thread: waits for it to delete the file, then for the rest of its run.
+    private static void AssertDeletedByTheCleanUp(string file)
+    {
+        for (var i = 0; i < 50 && File.Exists(file); i++)
+            System.Threading.Thread.Sleep(100);
+        Assert.False(File.Exists(file));
+        System.Threading.Thread.Sleep(200);
     }
 
     private IEnumerable<string> LogFiles()
